@@ -246,7 +246,7 @@ public static class Scene {
 			pp.type = i;
 			pp.thisspr = Spr(Obj("Check - " + sw[i], pause.transform, -150f + 120f * i, -80f, 24f, 24f, -2f), "check");
 		}
-		GameObject speed = Btn("Btn - Speed", pause.transform, 0f, -160f, 100f, 50f, -1f);
+		GameObject speed = Btn("Btn - Game Speed", pause.transform, 0f, -160f, 100f, 50f, -1f);
 		speed.AddComponent<Btn_SpeedControl>().thisspr = speed.GetComponent<UISprite>();
 
 		// Result

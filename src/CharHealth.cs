@@ -43,10 +43,10 @@ public class CharHealth : MonoBehaviour {
 	public void HealthCount (int n) {
 		if (cur_status != STATUS.IS_DIE) {
 			hp += n;
+			// HP is clamped at 0 before the bar and label are shown.
+			if (hp < 0) hp = 0;
 			SetIcon("Banana" + (hp - 1).ToString());
 			SetTextGage();
-			// HP is clamped at 0 before the bar is shown, but the bar was already set from the
-			// unclamped value.
 			if (hp <= 0) {
 				hp = 0;
 				hpicon.alpha = 0f;

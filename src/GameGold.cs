@@ -79,14 +79,14 @@ public class GameGold : MonoBehaviour {
 	
 	/// <summary>
 	/// If a count is already running, it first jumps to that target so the amounts add up. The step
-	/// is 1/50 of the change; for example, 120 gives a step of 2. A change under 50 gives a step of
-	/// 0, which never ends the count on its own.
+	/// is 1/50 of the change; for example, 120 gives a step of 2. A change under 50 counts by 1.
 	/// </summary>
 	void AddGoldEff (int to) {
 		if (cur_status == STATUS.IS_EFF) {
 			gold = realgold;
 		}
 		gtog = to / 50;
+		if (gtog == 0) gtog = is_inc ? 1 : -1;
 		realgold = gold + to;
 		cur_status = STATUS.IS_EFF;
 	} // END AddGoldEff()

@@ -77,9 +77,9 @@ public class SkillBtn : Manager_Btn {
 				boxcol.enabled = false;
 			}
 
-			// The health item also needs missing health, whatever the gold.
+			// The health item also needs missing health, besides the gold.
 			if (type == 3) {
-				boxcol.enabled = CheckHealth ();
+				boxcol.enabled = boxcol.enabled && CheckHealth ();
 			}
 		}
 	}

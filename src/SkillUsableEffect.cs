@@ -30,9 +30,9 @@ public class SkillUsableEffect : MonoBehaviour {
 			sbcom.iscool = false;
 			sbcom.CheckPurchasable ();
 
-			// The health button's collider again depends on whether health is missing.
+			// The health button's collider again depends on the gold and on whether health is missing.
 			if (sbcom.type == 3) {
-				sbcom.boxcol.enabled = sbcom.CheckHealth ();
+				sbcom.boxcol.enabled = sbcom.boxcol.enabled && sbcom.CheckHealth ();
 			}
 			gameObject.SetActive (false);
 		}
