@@ -32,7 +32,17 @@ public abstract class Play : IDisposable {
 
 	protected static bool Shown (string name) { return GameObject.Find(name) != null; }
 
-	// Launch, wait for the intro, start a game and let the ready and go popup close.
+	protected static float Y (string name) { return GameObject.Find(name).transform.localPosition.y; }
+
+	// Runs frames until done, for at most max seconds.
+	protected static void WaitFor (Func<bool> done, float max = 120f) {
+		for (int i = 0; i < max * 60f && !done(); i++) {
+			Player.Wait(1f / 60f);
+		}
+		Assert.True(done(), "not within " + max + " s");
+	}
+
+	// Launch and wait for the intro; a game also waits for the ready and go popup to close.
 	protected static void Launch (bool premium = false) {
 		Player.Start(premium);
 		Player.Wait(2.5f);
