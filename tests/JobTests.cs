@@ -206,6 +206,7 @@ public class JobTests : Play {
 		StartGame();
 		WaitFor(() => Shown("Popup - Result"), 200f);
 		int score = GameScore.instance.score, t = GameTime.instance.nowtime;
+		Assert.Equal(0f, Time.timeScale);
 		Assert.Equal(GameTime.instance.realtime, Text("Result Time"));
 		Assert.Equal(score.ToString("#,#"), Text("Result Score"));
 		Assert.Equal(score.ToString("#,#"), Text("Result Best"));

@@ -53,4 +53,10 @@ public abstract class Play : IDisposable {
 		Player.Tap("Btn - Start");
 		Player.Wait(3.5f);
 	}
+
+	// Stops spawning and attacks, as the game does at game over, so a test sets the gold alone.
+	protected static void Calm () {
+		GameManager.instance.ermcom.Wait();
+		GameManager.instance.caacom.Reset();
+	}
 }
