@@ -23,14 +23,10 @@ namespace UnityEngine {
 			this.z = z;
 		}
 
-		public Vector3 (float x, float y) : this(x, y, 0f) { }
-
 		public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator - (Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 
 		public static Vector3 Scale (Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
-
-		public override string ToString () { return "(" + x + ", " + y + ", " + z + ")"; }
 	}
 
 	// Rotation is kept but moves nothing, so a quaternion only carries its euler angles.
@@ -70,8 +66,9 @@ namespace UnityEngine {
 		public override string ToString () { return "(" + x.ToString("0.###") + ", " + y.ToString("0.###") + ", " + width.ToString("0.###") + ", " + height.ToString("0.###") + ")"; }
 	}
 
+	// Always along +z.
 	public struct Ray {
-		public Vector3 origin, direction;
+		public Vector3 origin;
 	}
 
 	public static class Mathf {

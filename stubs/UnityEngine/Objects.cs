@@ -103,8 +103,8 @@ namespace UnityEngine {
 		public GameObject gameObject;
 
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
-		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
+		public string tag { get { return gameObject.tag; } }
+		public override string name { get { return gameObject.name; } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
 
 		public T GetComponent<T> () where T : Component { return gameObject.GetComponent<T>(); }
@@ -130,8 +130,6 @@ namespace UnityEngine {
 		public void StopCoroutine (string method) {
 			World.routines.ForEach(r => r.stop |= r.owner == this && r.name == method);
 		}
-
-		public void Invoke (string method, float delay) { World.Schedule(this, method, delay, 0f); }
 
 		public void InvokeRepeating (string method, float delay, float rate) { World.Schedule(this, method, delay, rate); }
 

@@ -89,7 +89,7 @@ namespace UnityEngine {
 
 		public Ray ScreenPointToRay (Vector3 p) {
 			Vector3 o = ScreenToWorldPoint(new Vector3(p.x, p.y, 0f));
-			return new Ray { origin = o, direction = new Vector3(0f, 0f, 1f) };
+			return new Ray { origin = o };
 		}
 	}
 
