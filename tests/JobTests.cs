@@ -262,14 +262,14 @@ public class JobTests : Play {
 		Player.Tap("Btn - Help");
 		Player.Wait(1f);
 		for (int i = 0; i < 3; i++) {
-			Assert.Equal("menual" + i, Text2());
+			Assert.Equal("menual" + i, Page());
 			Player.Tap("Help Page");
 		}
 		Player.Wait(1f);
 		Assert.False(Shown("Popup - Help"));
 	}
 
-	static string Text2 () { return Find<UISprite>("Help Page").spriteName; }
+	static string Page () { return Find<UISprite>("Help Page").spriteName; }
 
 	[Fact]
 	public void BackKeyOnMainMenu_QuitPopupAfterAd_NoClosesYesQuits () {
