@@ -11,7 +11,15 @@ public static class Player {
 		Start(Array.IndexOf(args, "premium") >= 0);
 		string line;
 		while (!World.quit && (line = Console.ReadLine()) != null) {
-			Run(line.Trim());
+			try {
+				Run(line.Trim());
+			}
+			catch (FormatException e) {
+				Console.WriteLine(e.Message);
+			}
+			catch (ArgumentException e) {
+				Console.WriteLine(e.Message);
+			}
 		}
 	} // END Main()
 
@@ -99,9 +107,10 @@ public static class Player {
 	// Each active object with a shown widget, indented by hierarchy, then each camera.
 	public static string Look () {
 		StringBuilder sb = new StringBuilder();
-		foreach (UnityEngine.Object o in UnityEngine.Object.FindObjectsOfType(typeof(Transform))) {
-			if (((Transform)o).parent == null) {
-				Show((Transform)o, 0, sb);
+		Transform[] all = (Transform[])UnityEngine.Object.FindObjectsOfType(typeof(Transform));
+		foreach (Transform t in all) {
+			if (t.parent == null) {
+				Show(t, all, 0, sb);
 			}
 		}
 		foreach (UnityEngine.Object o in UnityEngine.Object.FindObjectsOfType(typeof(Camera))) {
@@ -111,15 +120,12 @@ public static class Player {
 		return sb.ToString();
 	} // END Look()
 
-	static bool Show (Transform t, int depth, StringBuilder sb) {
-		if (!t.gameObject.activeInHierarchy) {
-			return false;
-		}
+	static bool Show (Transform t, Transform[] all, int depth, StringBuilder sb) {
 		StringBuilder kids = new StringBuilder();
 		bool shown = false;
-		foreach (UnityEngine.Object o in UnityEngine.Object.FindObjectsOfType(typeof(Transform))) {
-			if (((Transform)o).parent == t) {
-				shown |= Show((Transform)o, depth + 1, kids);
+		foreach (Transform k in all) {
+			if (k.parent == t) {
+				shown |= Show(k, all, depth + 1, kids);
 			}
 		}
 		string what = "";
