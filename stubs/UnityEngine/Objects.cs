@@ -21,12 +21,7 @@ namespace UnityEngine {
 
 		// The array is of the asked type, so it can be cast to that type's array.
 		public static Object[] FindObjectsOfType (Type t) {
-			List<Object> found = new List<Object>();
-			foreach (GameObject g in World.objects) {
-				if (g.activeInHierarchy) {
-					found.AddRange(g.comps.FindAll(c => t.IsInstanceOfType(c)));
-				}
-			}
+			List<Component> found = World.Active<Component>().FindAll(c => t.IsInstanceOfType(c));
 			Array arr = Array.CreateInstance(t, found.Count);
 			for (int i = 0; i < found.Count; i++) {
 				arr.SetValue(found[i], i);

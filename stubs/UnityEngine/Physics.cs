@@ -37,22 +37,13 @@ namespace UnityEngine {
 		public static bool Raycast (Ray ray, out RaycastHit hit, float distance) {
 			hit = new RaycastHit();
 			float best = float.MaxValue;
-			foreach (GameObject g in World.objects) {
-				if (!g.activeInHierarchy) {
-					continue;
-				}
-				foreach (Component c in g.comps) {
-					Collider col = c as Collider;
-					if (col == null || !col.enabled) {
-						continue;
-					}
-					Rect b = col.Box();
-					float t = System.Math.Max(col.Near() - ray.origin.z, 0f);
-					if (ray.origin.x >= b.x && ray.origin.x <= b.x + b.width && ray.origin.y >= b.y && ray.origin.y <= b.y + b.height
-						&& col.Far() >= ray.origin.z && t <= distance && t < best) {
-						best = t;
-						hit.collider = col;
-					}
+			foreach (Collider col in World.Active<Collider>()) {
+				Rect b = col.Box();
+				float t = System.Math.Max(col.Near() - ray.origin.z, 0f);
+				if (col.enabled && ray.origin.x >= b.x && ray.origin.x <= b.x + b.width && ray.origin.y >= b.y && ray.origin.y <= b.y + b.height
+					&& col.Far() >= ray.origin.z && t <= distance && t < best) {
+					best = t;
+					hit.collider = col;
 				}
 			}
 			return hit.collider != null;
