@@ -133,6 +133,8 @@ public static class Player {
 		if (w != null && w.enabled) {
 			what += w is UILabel ? " text \"" + ((UILabel)w).text + "\"" : " sprite \"" + ((UISprite)w).spriteName + "\"";
 			what += w.alpha < 1f ? " alpha " + w.alpha.ToString("0.00") : "";
+			float[] rgb = Array.ConvertAll(new[] { w.color.r, w.color.g, w.color.b }, v => (float)Math.Round(Math.Clamp(v, 0f, 1f), 2));
+			what += Array.Exists(rgb, v => v < 1f) ? " tint (" + string.Join(", ", Array.ConvertAll(rgb, v => v.ToString("0.00"))) + ")" : "";
 		}
 		UISlider s = t.GetComponent<UISlider>();
 		what += s != null ? " bar " + s.sliderValue.ToString("0.00") : "";

@@ -52,7 +52,18 @@ namespace UnityEngine {
 
 	public class AudioSource : Behaviour {
 		public AudioClip clip;
-		public float volume = 1f;
+		float vol = 1f;
+
+		// A source with a clip prints each change of its volume, so the last music line tells what is heard.
+		public float volume {
+			get { return vol; }
+			set {
+				if (clip != null && value != vol) {
+					Console.WriteLine("[music] " + clip.name + " volume " + value);
+				}
+				vol = value;
+			}
+		}
 
 		public void Play () {
 			if (clip != null) {
