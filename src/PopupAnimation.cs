@@ -28,12 +28,12 @@ public class PopupAnimation : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Closing flips sizespd negative so Update shrinks the popup, and stores del to run once the
+	/// Closing makes sizespd negative so Update shrinks the popup, and stores del to run once the
 	/// scale falls below 0.1.
 	/// </summary>
 	public void SetClose (Event_Del del) {
 		cur_status = STATUS.IS_EFF;
-		sizespd *= -1.0f;
+		sizespd = -Mathf.Abs (sizespd);
 		blackspr.gameObject.SetActive (false);
 		e_del = del;
 	}
