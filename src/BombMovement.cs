@@ -109,9 +109,9 @@ public class BombMovement : MonoBehaviour {
 		// Every object tagged Obj_Enemy takes the damage, not only the one touched.
 		GameObject[] objl = GameObject.FindGameObjectsWithTag ("Obj_Enemy");
 
-		foreach (GameObject i in objl) {
+		foreach (GameObject obj in objl) {
 
-			i.GetComponent<EnemyHealth>().SetHealth(attdmg);
+			obj.GetComponent<EnemyHealth>().SetHealth(attdmg);
 		}
 	}
 }

@@ -117,8 +117,8 @@ public class GameGold : MonoBehaviour {
 	} // END SetGoldText()
 
 	void SkillCheck() {
-		foreach (GameObject bb in obj) {
-			bb.GetComponent<SkillBtn>().CheckPurchasable();
+		foreach (GameObject btn in obj) {
+			btn.GetComponent<SkillBtn>().CheckPurchasable();
 		}
 	}
 } // END CLASS

@@ -102,8 +102,8 @@ public class GameManager : MonoBehaviour {
 		// 게임에서 생성된 오브젝트 중 프리팹으로 만들어서 사용한 
 		// 오브젝트들의 DestroyThis 함수로 제거하는 함수
 		allobj = FindObjectsOfType (typeof(PrefabObjectSetting)) as PrefabObjectSetting[];
-		foreach (PrefabObjectSetting var in allobj) {
-			var.DestroyThis ();
+		foreach (PrefabObjectSetting obj in allobj) {
+			obj.DestroyThis ();
 		}
 		allobj = null;
 	}
