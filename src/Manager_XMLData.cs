@@ -13,14 +13,14 @@ public class Manager_XMLData : MonoBehaviour {
 	void Awake () {
 		enemy_obj = new GameObject[enemy_cnt];
 		enemy_datalist = new XmlNodeList[enemy_unit.Length];
-		XML_TipData_Load (enemy_name);
+		XML_EnemyData_Load (enemy_name);
 	}
 
 	/// <summary>
 	/// Needs Resources/Data/&lt;name&gt; as XML with at least enemy_cnt elements for each tag, and
 	/// prefabs Enemy_00 and up; any missing one throws.
 	/// </summary>
-	void XML_TipData_Load (string name) {
+	void XML_EnemyData_Load (string name) {
 		TextAsset txt = (TextAsset)Resources.Load ("Data/" + name);
 		XmlDocument xmldoc = new XmlDocument ();
 		// A null resolver stops external entities or DTDs from being fetched while parsing.

@@ -108,16 +108,16 @@ public class SkillBtn : Manager_Btn {
 			break;
 		case 3:
 			CharHealth.instance.HealthCount (1);
-			use_Skiil ();
+			UseSkill ();
 			break;
 		case 4:
 			cacom.Bomb ();
-			use_Skiil ();
+			UseSkill ();
 			break;
 		}
 	}
 
-	void use_Skiil () {
+	void UseSkill () {
 		// 스킬 쓰로틀 쓰는 함수
 		iscool = true;
 		boxcol.enabled = false;
