@@ -24,7 +24,7 @@ public class GameTime : MonoBehaviour {
 	/// Time.time does under timeScale 0.
 	/// </summary>
 	public void Reset () {
-		stt = ((int)Time.time);
+		stt = (int)Time.time;
 		Time.timeScale = now_timescale;
 		InvokeRepeating ("TimeCount", 0.0f, 1.0f);
 	}
@@ -49,12 +49,12 @@ public class GameTime : MonoBehaviour {
 	}
 
 	void TimeCount () {
-		nowtime = ((int)Time.time) - stt;
+		nowtime = (int)Time.time - stt;
 
 		// Example: nowtime 3725 gives h 1, m 2, s 5, shown as "01:02:05".
-		int h = (int)(nowtime / 3600);
-		int m = (int)((nowtime - h * 3600) / 60);
-		int s = (int)((nowtime - h * 3600) % 60);
+		int h = nowtime / 3600;
+		int m = (nowtime - h * 3600) / 60;
+		int s = (nowtime - h * 3600) % 60;
 
 		realtime = string.Format ("{0}:{1}:{2}", h.ToString ("0#"), m.ToString ("0#"), s.ToString ("0#"));
 		
