@@ -6,7 +6,6 @@ public class Manager_BGM : MonoBehaviour {
 	public AudioClip[] sound;
 
 	bool usable;
-	int temp;
 
 	void Awake () {
 		instance = FindObjectOfType (typeof(Manager_BGM)) as Manager_BGM;
@@ -55,10 +54,9 @@ public class Manager_BGM : MonoBehaviour {
 	/// </summary>
 	int UsableToInt (bool u) {
 		if (u) {
-			temp = 0;
+			return 0;
 		} else {
-			temp = 1;
+			return 1;
 		}
-		return temp;
 	}
 }

@@ -7,7 +7,6 @@ public class Manager_EFF : MonoBehaviour {
 	
 	private float sttvol;
 	private bool usable;
-	private int temp;
 	
 	void Awake () {
 		instance = FindObjectOfType (typeof(Manager_EFF)) as Manager_EFF;
@@ -45,10 +44,9 @@ public class Manager_EFF : MonoBehaviour {
 	
 	int UsableToInt (bool u) {
 		if (u) {
-			temp = 0;
+			return 0;
 		} else {
-			temp = 1;
+			return 1;
 		}
-		return temp;
 	}
 }

@@ -4,7 +4,6 @@ public class Manager_Vibe : MonoBehaviour {
 	public static Manager_Vibe instance;
 
 	bool usable;
-	int temp;
 	
 	void Awake () {
 		instance = FindObjectOfType (typeof(Manager_Vibe)) as Manager_Vibe;
@@ -39,10 +38,9 @@ public class Manager_Vibe : MonoBehaviour {
 	
 	int UsableToInt (bool u) {
 		if (u) {
-			temp = 0;
+			return 0;
 		} else {
-			temp = 1;
+			return 1;
 		}
-		return temp;
 	}
 }
