@@ -56,12 +56,10 @@ public class CharAttack : MonoBehaviour {
 	/// Spawns the projectile at the character's position and rotation.
 	/// </summary>
 	public void BananaAttack ( ) {
-		Instantiate(arrowtrsf, 
-					new Vector3(thistrsf.position.x, thistrsf.position.y, thistrsf.position.z), thistrsf.rotation);
+		Instantiate(arrowtrsf, thistrsf.position, thistrsf.rotation);
 	} // END BananaAttack()
 
 	public void BombAttack ( ) {
-		Instantiate(bombtrsf, 
-					new Vector3(thistrsf.position.x, thistrsf.position.y, thistrsf.position.z), thistrsf.rotation);
+		Instantiate(bombtrsf, thistrsf.position, thistrsf.rotation);
 	} // END BombAttack()
 } // END CLASS

@@ -55,8 +55,7 @@ public class CharMovement : MonoBehaviour {
 
 	// 좌표범위에 따라 좌표값 대입
 	Vector3 SetPosition (float r) {
-		Vector3 vec3;
-		vec3 = new Vector3();
+		Vector3 vec3 = new Vector3();
 		if (r <= 175.0f && r >= -125.0f) {
 			vec3 = new Vector3(thistrsf.localPosition.x, r, thistrsf.localPosition.z);
 		}
