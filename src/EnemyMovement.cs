@@ -51,7 +51,7 @@ public class EnemyMovement : MonoBehaviour {
 		}
 		else if (other.tag == "Obj_MovePoint" && cur_status == STATUS.IS_DOWNMOVE && ! isfly) {
 			// On landing the enemy snaps to the point's height and walks on.
-			sub_downpointcheck(true, new Vector3(thistrsf.position.x, other.transform.position.y, thistrsf.position.z), STATUS.IS_NORMOVE);
+			MoveChange(true, new Vector3(thistrsf.position.x, other.transform.position.y, thistrsf.position.z), STATUS.IS_NORMOVE);
 		}
 		else if (other.tag == "Obj_Banana") {
 			CharHealth.instance.HealthCount(- dmg);
@@ -105,7 +105,7 @@ public class EnemyMovement : MonoBehaviour {
 	/// </summary>
 	void DownPointCheck (int n, GameObject o) {
 		if (downpointnum(n) == 0) {
-			sub_downpointcheck(false, new Vector3(o.transform.position.x, thistrsf.position.y, thistrsf.position.z), STATUS.IS_DOWNMOVE);
+			MoveChange(false, new Vector3(o.transform.position.x, thistrsf.position.y, thistrsf.position.z), STATUS.IS_DOWNMOVE);
 		}
 	} // END DownPointCheck()
 
@@ -113,7 +113,7 @@ public class EnemyMovement : MonoBehaviour {
 		cur_status = STATUS.IS_DIE;
 	} // END SetDie()
 
-	void sub_downpointcheck (bool is_move, Vector3 pos, STATUS stat) {
+	void MoveChange (bool is_move, Vector3 pos, STATUS stat) {
 		thistrsf.position = pos;
 		emacom.MoveAniChange(is_move);
 		cur_status = stat;
