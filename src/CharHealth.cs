@@ -48,7 +48,6 @@ public class CharHealth : MonoBehaviour {
 			SetIcon("Banana" + (hp - 1).ToString());
 			SetTextGage();
 			if (hp <= 0) {
-				hp = 0;
 				hpicon.alpha = 0f;
 				Manager_EFF.instance.SoundPlay(9);
 				Manager_BGM.instance.VolumeControl(0f);

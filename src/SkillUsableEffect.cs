@@ -29,11 +29,6 @@ public class SkillUsableEffect : MonoBehaviour {
 			anicnt = 0;
 			sbcom.iscool = false;
 			sbcom.CheckPurchasable ();
-
-			// The health button's collider again depends on the gold and on whether health is missing.
-			if (sbcom.type == 3) {
-				sbcom.boxcol.enabled = sbcom.boxcol.enabled && sbcom.CheckHealth ();
-			}
 			gameObject.SetActive (false);
 		}
 	}
