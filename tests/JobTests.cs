@@ -262,14 +262,12 @@ public class JobTests : Play {
 		Player.Tap("Btn - Help");
 		Player.Wait(1f);
 		for (int i = 0; i < 3; i++) {
-			Assert.Equal("menual" + i, Page());
+			Assert.Equal("menual" + i, Find<UISprite>("Help Page").spriteName);
 			Player.Tap("Help Page");
 		}
 		Player.Wait(1f);
 		Assert.False(Shown("Popup - Help"));
 	}
-
-	static string Page () { return Find<UISprite>("Help Page").spriteName; }
 
 	[Fact]
 	public void BackKeyOnMainMenu_QuitPopupAfterAd_NoClosesYesQuits () {
